@@ -27,6 +27,12 @@ public class iTween : MonoBehaviour
 	public static void ScaleTo(GameObject target, Hashtable args) { Add(target, 's', args); }
 	public static void RotateTo(GameObject target, Hashtable args) { Add(target, 'r', args); }
 
+	public static void Stop(GameObject target)
+	{
+		foreach (iTween tween in target.GetComponents<iTween>())
+			Destroy(tween);
+	}
+
 	/// Tweens waiting or running on the object.
 	public static int Count(GameObject target) { return target.GetComponents<iTween>().Count; }
 
