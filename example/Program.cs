@@ -33,10 +33,10 @@ public static class Game
 		}
 	}
 
-	/// The object of that name, an active one first.
+	/// The object of that name, an active one first, the newest first.
 	public static GameObject Find(string name)
 	{
-		return Engine.Objects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+		return Engine.Objects.Where(g => g.name == name).Reverse().OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
 	}
 
 	public static void Do(string line)
@@ -77,7 +77,7 @@ public static class Game
 
 	static void Click(string name)
 	{
-		GameObject go = Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy && g.GetComponent<Button>() != null);
+		GameObject go = Engine.Objects.LastOrDefault(g => g.name == name && g.activeInHierarchy && g.GetComponent<Button>() != null);
 		if (go == null)
 			Console.WriteLine("no active button " + name);
 		else if (!go.GetComponent<Button>().interactable)
@@ -86,11 +86,13 @@ public static class Game
 			go.GetComponent<Button>().onClick.Invoke();
 	}
 
-	/// BeginDrag, Drag to the target and EndDrag through the scene's ItemsDrag; between Drag and
-	/// EndDrag the target's scripts get OnTriggerEnter2D as physics would.
+	/// BeginDrag, Drag to the target and EndDrag through the scene's ItemsDrag, on the newest
+	/// movable object of that name; between Drag and EndDrag the target's scripts get
+	/// OnTriggerEnter2D as physics would.
 	static void Drag(string name, string targetName)
 	{
-		GameObject item = Find(name), target = Find(targetName);
+		GameObject item = Engine.Objects.LastOrDefault(g => g.name == name && g.activeInHierarchy && g.tag != "NotMove") ?? Find(name);
+		GameObject target = Find(targetName);
 		ItemsDrag drag = Engine.Objects.Select(g => g.GetComponent<ItemsDrag>()).FirstOrDefault(d => d != null);
 		if (item == null || !item.activeInHierarchy || target == null)
 		{
