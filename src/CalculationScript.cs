@@ -26,7 +26,6 @@ public class CalculationScript : MonoBehaviour {
 	public GameObject LevelComplete,LoadingScreen;
 
 	GameObject Customer;
-	GameObject NextItem;
 	int LevelStars = 3;
 	string PriceEntry = "";
 	string AtmEntry = "";
@@ -114,7 +113,7 @@ public class CalculationScript : MonoBehaviour {
 		StaticVariables.RandomItem = Random.Range(1,17);
 		StaticVariables.PauseBelt = false;
 
-		NextItem = Instantiate(PurchaseItem[Category - 1]) as GameObject;
+		GameObject NextItem = Instantiate(PurchaseItem[Category - 1]) as GameObject;
 		NextItem.GetComponent<Image>().sprite = Resources.Load<Sprite>("ShoppingItems/Category"+Category+"/"+ StaticVariables.RandomItem);
 		NextItem.transform.SetParent(Items.transform,false);
 		NextItem.transform.localScale = new Vector3(1,1,1);
