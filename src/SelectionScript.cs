@@ -46,6 +46,7 @@ public class SelectionScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		StaticVariables.LevelSelectBtnPress = false;
 		FAdeObj.GetComponent<EasyTween>().OpenCloseObjectAnimation();
 
 		// GetInt returns 0 when the key is missing, so a fresh install saves the StaticVariables
@@ -263,6 +264,7 @@ public class SelectionScript : MonoBehaviour {
 		categoryObj.SetActive(false);
 		LevelScreen.SetActive(true);
 		print ("Category"+Category);
+		StartCoroutine (BackAnim(LevelScreen));
 		if(Category == 1)
 		{
 			Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(-250, -70);
@@ -270,6 +272,10 @@ public class SelectionScript : MonoBehaviour {
 			// taps cannot rerun the selection.
 			babyItemCategory1.GetComponent<Button>().interactable = false;
 			LevelCategory1.SetActive(true);
+			for(int i=0; i<10; i++)
+			{
+				LevelsC1[i].gameObject.SetActive(true);
+			}
 			Scroller1.SetActive(true);
 			// Sound plays when the pref is 0, which is also its value when unset.
 			if(PlayerPrefs.GetInt("Sound") == 0)
@@ -297,6 +303,10 @@ public class SelectionScript : MonoBehaviour {
 			Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -70);
 			CleaningItemCategory2.GetComponent<Button>().interactable = false;
 			LevelCategory2.SetActive(true);
+			for(int i=0; i<10; i++)
+			{
+				LevelsC2[i].gameObject.SetActive(true);
+			}
 			Scroller2.SetActive(true);
 			if(PlayerPrefs.GetInt("Sound") == 0)
 			{
@@ -321,6 +331,10 @@ public class SelectionScript : MonoBehaviour {
 			Particles.GetComponent<RectTransform>().anchoredPosition = new Vector2(250, -70);
 			DairyItemCategory3.GetComponent<Button>().interactable = false;
 			LevelCategory3.SetActive(true);
+			for(int i=0; i<10; i++)
+			{
+				LevelsC3[i].gameObject.SetActive(true);
+			}
 			Scroller3.SetActive(true);
 			if(PlayerPrefs.GetInt("Sound") == 0)
 			{

@@ -31,7 +31,7 @@ public class GamePlayTests
 	}
 
 	/// Every item of the customer's order scanned or keyed in, then bagged; the bag has left.
-	static void Order(bool barcode)
+	internal static void Order(bool barcode)
 	{
 		Play.Do("wait 3.1");
 		for (int i = 0; i < StaticVariables.restrictNoOfOrdersForCustomer; i++)
@@ -68,7 +68,7 @@ public class GamePlayTests
 		Play.Do("wait 1");
 	}
 
-	static void PayByPhone()
+	internal static void PayByPhone()
 	{
 		Play.Do("click Customer\ndrag NFCMobile NFCMAchine\nwait 4.7");
 	}
