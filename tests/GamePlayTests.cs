@@ -31,7 +31,7 @@ public class GamePlayTests
 	}
 
 	/// Every item of the customer's order scanned or keyed in, then bagged; the bag has left.
-	internal static void Order(bool barcode)
+	static void Order(bool barcode)
 	{
 		Play.Do("wait 3.1");
 		for (int i = 0; i < StaticVariables.restrictNoOfOrdersForCustomer; i++)
@@ -68,9 +68,19 @@ public class GamePlayTests
 		Play.Do("wait 1");
 	}
 
-	internal static void PayByPhone()
+	static void PayByPhone()
 	{
 		Play.Do("click Customer\ndrag NFCMobile NFCMAchine\nwait 4.7");
+	}
+
+	/// Level 1 of a fresh game, its one customer served and paid by phone: the level is complete.
+	internal static void FirstLevelPlayed()
+	{
+		Play.ToSelection();
+		Play.Do("click babyItemCategory1\nclick Level1\nwait 2.2");
+		StaticVariables.PaymentType = 3;
+		Order(true);
+		PayByPhone();
 	}
 
 	[Fact]
@@ -206,11 +216,7 @@ public class GamePlayTests
 	[Fact]
 	public void LastCustomerEndsTheLevelAndTheSelectionShowsIt()
 	{
-		Play.ToSelection();
-		Play.Do("click babyItemCategory1\nclick Level1\nwait 2.2");
-		StaticVariables.PaymentType = 3;
-		Order(true);
-		PayByPhone();
+		FirstLevelPlayed();
 		Assert.True(Active("LevelComplete") && Active("Star3"));
 		Assert.True(StaticVariables.PauseGamePlay);
 		Play.Do("click LevelCompleteButton\nwait 1.6");
