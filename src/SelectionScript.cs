@@ -379,6 +379,7 @@ public class SelectionScript : MonoBehaviour {
 		{
 			PopupSound.GetComponent<AudioSource>().Play();
 		}
+		categoryObj.SetActive(true);
 		StartCoroutine (PopupAnimation(categoryObj));
 		yield return new WaitForSeconds(1f);
 		LevelCategory1.SetActive(false);
@@ -484,12 +485,11 @@ public class SelectionScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The 1.6s wait outlasts PopupReverseAnimation (1 + 0.1 + 0.02 + 0.4 = 1.52s), so the
-	/// categories open and the level buttons are hidden only after the screen has dropped away.
+	/// The 1.6s wait outlasts PopupReverseAnimation (1 + 0.1 + 0.02 + 0.4 = 1.52s), so the level
+	/// buttons are hidden only after the screen has dropped away.
 	/// </summary>
 	IEnumerator OpenCatergoryInActive(GameObject obj){
 		yield return new WaitForSeconds(1.6f);
-		obj.SetActive(true);
 		if(StaticVariables.CatergorySelect == 1)
 		{
 			for(int i=0; i<10; i++)
