@@ -172,8 +172,8 @@ public class CustomerAmountCollision : MonoBehaviour {
   IEnumerator CreditCardAnimation (GameObject obj) {
    
     yield return new WaitForSeconds (.1f);
-    obj.transform.localScale = (Vector2) new Vector2 (.5f, .5f);
-    obj.transform.localPosition = (Vector2) new Vector2 (-4.9f, 27.5f);
+    obj.transform.localScale = new Vector2 (.5f, .5f);
+    obj.transform.localPosition = new Vector2 (-4.9f, 27.5f);
     obj.transform.localRotation = Quaternion.Euler (0f, 0f, 80f);
 
     // Clearing "NotMove" makes the card draggable again once it is reused.
@@ -209,13 +209,13 @@ public class CustomerAmountCollision : MonoBehaviour {
 
     // Both cash images are put back at their start point so the next tap animates from the same
     // place.
-    Cash1.transform.localPosition = (Vector2) new Vector2 (10f, 87f);
-    Cash2.transform.localPosition = (Vector2) new Vector2 (10f, 87f);
+    Cash1.transform.localPosition = new Vector2 (10f, 87f);
+    Cash2.transform.localPosition = new Vector2 (10f, 87f);
 
     obj.SetActive (false);
     // The phone goes back under "GameObject 1", hidden and untagged, ready for a later customer.
     obj.transform.SetParent (GameObject.Find ("GameObject 1").transform);
-    obj.transform.localPosition = (Vector2) new Vector2 (50f, 25f);
+    obj.transform.localPosition = new Vector2 (50f, 25f);
     obj.tag = "Untagged";
     yield return new WaitForSeconds (.5f);
     NoOfCustomersDone.GetComponent<Text> ().text = StaticVariables.CustomerDonePurchasing.ToString ();
@@ -238,7 +238,7 @@ public class CustomerAmountCollision : MonoBehaviour {
       
       CashReturnHint2.SetActive (false);
       CashSlip.transform.SetParent (GameObject.Find ("BottomLeft").transform);
-      CashSlip.transform.localPosition = (Vector2) new Vector2 (413, -200);
+      CashSlip.transform.localPosition = new Vector2 (413, -200);
     }
   }
 
@@ -258,7 +258,7 @@ public class CustomerAmountCollision : MonoBehaviour {
        }
       yield return new WaitForSeconds (.2f);
 
-      CashSlip.transform.localScale = (Vector2) new Vector2 (1f, 1f);
+      CashSlip.transform.localScale = new Vector2 (1f, 1f);
       CashSlip.SetActive (true);
       TextObject.SetActive (false); 
       ReturnTextCal.SetActive (true);

@@ -67,7 +67,7 @@ public class ReturnAmountCollision : MonoBehaviour
                     GameObject newCash = Instantiate(Dollar1) as GameObject;
                     // Spawned copies go under ReturnAmountParent because DestroyAllCashAndCashSlip
                     // clears that parent's children once the change is complete.
-                    newCash.transform.SetParent(ReturnAmountParent.transform.transform, true);
+                    newCash.transform.SetParent(ReturnAmountParent.transform, true);
                     newCash.transform.localPosition = new Vector3(-177, 110, 0);
                     newCash.transform.localScale = new Vector3(1, 1, 1);
                 }
